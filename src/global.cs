@@ -1,5 +1,8 @@
 using UnityEngine;
 
+/// <summary>
+/// Holds the shared world gravity value and a scene loader that can be called from UI events.
+/// </summary>
 public class global : MonoBehaviour {
 
 	// // CONSTANTS

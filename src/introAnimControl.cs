@@ -2,6 +2,15 @@ using UnityEngine;
 
 public partial class introAnimControl : MonoBehaviour
 {
+		public float introStartDelay;
+		public float animationDuration;
+		public GameObject introAnimationGO;
+		public Canvas mainCanvas;
+
+		private float timerSinceStart;
+		private bool notSpawned;
+		private GameObject spawnedIntroAnimation;
+
 		public introAnimControl ()
 		{
 				notSpawned = true;

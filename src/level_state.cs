@@ -1,6 +1,8 @@
 using UnityEngine;
 
 public partial class level_state : MonoBehaviour {
+
+	private playerCaught caught;
 	
 	/// <summary>
 	/// Always returns to the scene at build index 0.

@@ -1,6 +1,9 @@
 using UnityEngine;
 
 public partial class spotter : MonoBehaviour {
+
+	// The player this spotter runs after, set when it sees them carrying a body.
+	protected move_man01 playerToCatch;
 	
 	/// <summary>
 	/// These defaults apply before the inspector values are loaded.

@@ -3,6 +3,24 @@ using UnityEngine;
 public partial class woodchipper : MonoBehaviour {
 
 	/// <summary>
+	/// The win screen, shown once a body is fed in.
+	/// </summary>
+	public Canvas WinCanvas;
+
+	protected bool isFull = false;
+	protected float timeObjectStored = 0f;
+	public float maxTimeObjectStored = 0f;
+
+	private Animator anim = null;
+
+	protected the_dead currentHidable;
+
+	private AudioSource[] sounds;
+
+	private AudioSource audioIn;
+	private AudioSource audioOut;
+
+	/// <summary>
 	/// Holds at most one body: fails when given null or when already holding one, and logs instead
 	/// of replacing.
 	/// </summary>
