@@ -77,7 +77,7 @@ public partial class hide_thing : MonoBehaviour {
 	public the_dead GetDeadBody(bool emptySelf = true){
 		the_dead hidable = currentHidable;
 		if(emptySelf){
-			currentHidable = null;
+			EmptyDead ();
 		}
 		return hidable;
 	}

@@ -89,7 +89,7 @@ public partial class woodchipper : MonoBehaviour {
 	public the_dead GetDeadBody(bool emptySelf = true){
 		the_dead hidable = currentHidable;
 		if(emptySelf){
-			currentHidable = null;
+			EmptyDead ();
 		}
 		return hidable;
 	}

@@ -72,5 +72,11 @@ public class HidingTests : SceneTest {
 		Assert.Same(body, chipper.GetDeadBody(false));
 		Assert.False(player.HasVisibleCorpse());
 		Assert.True(chipper.WinCanvas.enabled);
+
+		// Taking the body out empties the chipper, so it takes the next one.
+		Assert.Same(body, chipper.GetDeadBody());
+		the_dead second = Carry(player);
+		Engine.Click(chipperObject);
+		Assert.Same(second, chipper.GetDeadBody(false));
 	}
 }
