@@ -203,8 +203,8 @@ public partial class spotter : MonoBehaviour {
 					}
 				}
 				else{
-					// Moving right, this test is true only once the spotter is past the target, so
-					// it does not snap on overshoot.
+					// Moving right, this test is never true, so the spotter steps past the target
+					// and the branch above stops it there, where an arrest is checked.
 					if(pos.x - desiredTarget.x - currentSpeed * Time.deltaTime > 0){
 						// If movement is too far below target position is, just drop to be target position
 						pos.x = desiredTarget.x;
