@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class introAnimControl : MonoBehaviour
+public class introAnimControl : MonoBehaviour
 {
 		public float introStartDelay;
 		public float animationDuration;

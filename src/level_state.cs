@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class level_state : MonoBehaviour {
+public class level_state : MonoBehaviour {
 
 	private playerCaught caught;
 	

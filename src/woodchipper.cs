@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class woodchipper : MonoBehaviour {
+public class woodchipper : MonoBehaviour {
 
 	/// <summary>
 	/// The win screen, shown once a body is fed in.
