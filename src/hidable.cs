@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Has no behaviour of its own; the shown code never looks it up.
+/// Has no behaviour of its own; no script looks it up.
 /// </summary>
 public class hidable : MonoBehaviour {
 
