@@ -30,7 +30,7 @@ public partial class spotter : MonoBehaviour {
 	protected float curWaitT = 0f;
 	
 	public Vector2 desiredTarget;
-	public int aiType = 1;
+	public int aiType = (int)defs.AI_TYPE.COP;
 
 	protected AudioSource radioSound;
 
